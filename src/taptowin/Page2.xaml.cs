@@ -40,6 +40,11 @@ namespace taptowin
             text1.Text = text1.Text + 15;
             myStoryboard.Begin();
         }
+        protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
+        {
+            t.Stop();
+            myStoryboard.Stop();
+        }
         private void inc_time(object sender, EventArgs e)
         {
             ts = DateTime.Now.Subtract(dt);

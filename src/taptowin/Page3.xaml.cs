@@ -40,6 +40,7 @@ namespace taptowin
         }
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
         {
+            e.Cancel = true;
             NavigationService.RemoveBackEntry();
             NavigationService.GoBack();
         }

@@ -41,6 +41,8 @@ namespace taptowin
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
         {
             t.Stop();
+            myStoryboard.Stop();
+            e.Cancel = true;
             NavigationService.GoBack();
         }
         private void dec_time(object sender, EventArgs e)

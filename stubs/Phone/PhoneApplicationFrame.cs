@@ -68,7 +68,7 @@ namespace Microsoft.Phone.Controls
             PhoneApplicationPage page = Content;
             CancelEventArgs e = new CancelEventArgs();
             page.BackKeyPress(e);
-            if (!e.Cancel && Content == page)
+            if (!e.Cancel)
                 Content = back.Count == 0 ? null : back.Pop();
         }
         public void Wait(TimeSpan time)

@@ -139,16 +139,22 @@ namespace taptowin.Tests
         }
 
         [Fact]
-        public void TimeAttackBackKeyStopsTheGame()
+        public void BackKeyStopsEitherGame()
         {
             PhoneApplicationPage menu = frame.Content;
-            frame.Tap("timeattack1");
-            PhoneApplicationPage game = frame.Content;
-            frame.BackKey();
-            Assert.Same(menu, frame.Content);
-            string time = ((TextBlock)game.FindName("mill")).Text;
-            frame.Wait(TimeSpan.FromMilliseconds(50));
-            Assert.Equal(time, ((TextBlock)game.FindName("mill")).Text);
+            foreach (string mode in new[] { "classic", "timeattack1" })
+            {
+                frame.Tap(mode);
+                PhoneApplicationPage game = frame.Content;
+                Rectangle box = (Rectangle)game.FindName("rectangle1");
+                frame.BackKey();
+                Assert.Same(menu, frame.Content);
+                string time = ((TextBlock)game.FindName("mill")).Text;
+                double left = box.Margin.Left;
+                frame.Wait(TimeSpan.FromMilliseconds(1100));
+                Assert.Equal(time, ((TextBlock)game.FindName("mill")).Text);
+                Assert.Equal(left, box.Margin.Left);
+            }
         }
     }
 }
