@@ -108,14 +108,13 @@ namespace taptowin
             String high_score;
             String score1 = score.ToString();
             IsolatedStorageSettings ise = IsolatedStorageSettings.ApplicationSettings;
-            IsolatedStorageSettings ise1 = IsolatedStorageSettings.ApplicationSettings;
-            if (!ise1.Contains("score"))
+            if (!ise.Contains("score"))
             {
-                ise1.Add("score", score1);
+                ise.Add("score", score1);
             }
             else
-                ise1["score"] = score1;
-            ise1.Save();
+                ise["score"] = score1;
+            ise.Save();
             if (!ise.Contains("Score"))
             {
                 ise.Add("Score", score1);

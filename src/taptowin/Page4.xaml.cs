@@ -73,7 +73,6 @@ namespace taptowin
         {
             String score;
             IsolatedStorageSettings ise = IsolatedStorageSettings.ApplicationSettings;
-            IsolatedStorageSettings ise1 = IsolatedStorageSettings.ApplicationSettings;
             if (!ise.Contains("taps"))
             {
                 ise.Add("taps", count.ToString());
@@ -86,15 +85,15 @@ namespace taptowin
                     ise["taps"] = count.ToString();
             }
             ise.Save();
-            if (!ise1.Contains("taps1"))
+            if (!ise.Contains("taps1"))
             {
-                ise1.Add("taps1", count.ToString());
+                ise.Add("taps1", count.ToString());
             }
             else
             {
-                ise1["taps1"] = count.ToString();
+                ise["taps1"] = count.ToString();
             }
-            ise1.Save();
+            ise.Save();
             NavigationService.Navigate(new Uri("/Page3.xaml", UriKind.Relative));
         }
         private void rectangle1_Tap(object sender, GestureEventArgs e)
