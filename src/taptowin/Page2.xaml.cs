@@ -13,7 +13,6 @@ namespace taptowin
     public partial class page2 : PhoneApplicationPage
     {
         DispatcherTimer t = new DispatcherTimer();
-        Rectangle r1;
         DateTime dt = new DateTime();
         TimeSpan ts = new TimeSpan();
         int count = 0, x, y;
@@ -31,12 +30,11 @@ namespace taptowin
             t.Start();
             t.Interval = new TimeSpan(0, 0, 0, 0, 1);
             t.Tick += new EventHandler(inc_time);
-            r1 = rectangle1;
             Random r = new Random();
             x = r.Next(378);
             y = r.Next(40, 668);
             Thickness ti = new Thickness(x, y, 0, 0);
-            r1.Margin = ti;
+            rectangle1.Margin = ti;
             text1.Text = text1.Text + 15;
             myStoryboard.Begin();
         }
@@ -73,7 +71,7 @@ namespace taptowin
             } while (((a >= x - 30) && (a <= x + 30)) || !((b < y - 30 && y > 69) || (b > y - 30)));
             x = a;
             y = b;
-            r1.Margin = ti;
+            rectangle1.Margin = ti;
             myStoryboard.Begin();
         }
         private void rectangle1_Tap(object sender, GestureEventArgs e)

@@ -13,7 +13,6 @@ namespace taptowin
     public partial class Page4 : PhoneApplicationPage
     {
         DispatcherTimer t = new DispatcherTimer();
-        Rectangle r1;
         DateTime dt = new DateTime();
         TimeSpan ts = new TimeSpan();
         int count = 0, x, y;
@@ -30,12 +29,11 @@ namespace taptowin
             t.Start();
             t.Interval = new TimeSpan(0, 0, 0, 0, 1);
             t.Tick += new EventHandler(dec_time);
-            r1 = rectangle1;
             Random r = new Random();
             x = r.Next(378);
             y = r.Next(40, 668);
             Thickness ti = new Thickness(x, y, 0, 0);
-            r1.Margin = ti;
+            rectangle1.Margin = ti;
             myStoryboard.Begin();
         }
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
@@ -114,7 +112,7 @@ namespace taptowin
             } while (((a >= x - 30) && (a <= x + 30)) || !((b < y - 30 && y > 69) || (b > y - 30)));
             x = a;
             y = b;
-            r1.Margin = ti;
+            rectangle1.Margin = ti;
             myStoryboard.Begin();
         }
     }
